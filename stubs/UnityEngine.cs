@@ -134,7 +134,7 @@ public class AndroidJavaClass
 
     public void CallStatic(string methodName, params object[] args)
     {
-        type.GetMethod(methodName).Invoke(null, args);
+        CallStatic<object>(methodName, args);
     }
 
     public T CallStatic<T>(string methodName, params object[] args)
