@@ -34,7 +34,7 @@ public class ConfirmWin : MonoBehaviour
     {
         return m_sConfirmWin;
     }
-    private Action m_oOK, m_oCancelCB, m_oCloseCB;
+    private Action m_oOKCB, m_oCancelCB, m_oCloseCB;
     private bool isBGClose;
     private int m_uType;
 
@@ -42,7 +42,7 @@ public class ConfirmWin : MonoBehaviour
     {
         m_oTitleL.text = s;
 
-        m_oOK = _ok;
+        m_oOKCB = _ok;
         m_uType = type;
         m_oCancelCB = CancelSCB;
         isBGClose = BGClose;
@@ -75,8 +75,8 @@ public class ConfirmWin : MonoBehaviour
 
     public void OK()
     {
-        if (m_oOK != null)
-            m_oOK();
+        if (m_oOKCB != null)
+            m_oOKCB();
         close();
     }
 
